@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -11,7 +10,6 @@ namespace DriverSetup
     /// between Minimum and Maximum. Only what the user does raises Scroll; setting Maximum or
     /// Value from code just repaints the bar.
     /// </summary>
-    [DefaultEvent("Scroll")]
     public class CustomScrollbar : UserControl
     {
         private int m_Minimum = 0;

@@ -60,7 +60,7 @@ namespace DriverSetup.Tests
                 Enumerable.Range(74, 200).Any(x => Enumerable.Range(y, 20).Any(yy => bmp.GetPixel(x, yy).GetBrightness() < 0.3));
 
             Bitmap none = draw(new string[0]);
-            Bitmap two = draw(new[] { "一", "二" });
+            Bitmap two = draw(new[] { "one", "two" });
 
             Assert.True(inked(none, 122));
             Assert.False(inked(none, 192) || inked(none, 222));

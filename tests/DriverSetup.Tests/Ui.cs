@@ -86,6 +86,7 @@ namespace DriverSetup.Tests
     {
         readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+        readonly DateTime deadline = DateTime.Now.AddSeconds(30);
         public readonly List<string> Messages = new List<string>();
 
         public Dialogs()
@@ -114,6 +115,14 @@ namespace DriverSetup.Tests
 
         void Tick(object sender, EventArgs e)
         {
+            if (DateTime.Now > deadline)
+            {
+                // A window that never came or never closed: close them all, so the test fails, not hangs.
+                timer.Stop();
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    open.Close();
+                return;
+            }
             if (steps.Count == 0)
                 return;
             Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && steps.Peek().Key(f));
