@@ -102,11 +102,9 @@ namespace DriverSetup
         /// </summary>
         private void ScrollTo(int value)
         {
-            value = Math.Max(m_Minimum, Math.Min(m_Maximum, value));
-            if (value == m_Value)
-                return;
+            int old = m_Value;
             Value = value;
-            if (Scroll != null)
+            if (m_Value != old && Scroll != null)
                 Scroll(this, EventArgs.Empty);
         }
 
@@ -118,14 +116,15 @@ namespace DriverSetup
             int down = ImageHeight(DownArrowImage);
             int bottom = ImageHeight(ThumbBottomImage);
             int top = ThumbTop;
+            int height = ThumbHeight;
             if (UpArrowImage != null)
                 g.DrawImage(UpArrowImage, new Rectangle(0, 0, Width, up));
             if (DownArrowImage != null)
                 g.DrawImage(DownArrowImage, new Rectangle(0, Height - down, Width, down));
             if (ThumbMiddleImage != null)
-                g.DrawImage(ThumbMiddleImage, new Rectangle(0, top, Width, ThumbHeight - bottom));
+                g.DrawImage(ThumbMiddleImage, new Rectangle(0, top, Width, height - bottom));
             if (ThumbBottomImage != null)
-                g.DrawImage(ThumbBottomImage, new Rectangle(0, top + ThumbHeight - bottom, Width, bottom));
+                g.DrawImage(ThumbBottomImage, new Rectangle(0, top + height - bottom, Width, bottom));
             base.OnPaint(e);
         }
 
@@ -139,6 +138,7 @@ namespace DriverSetup
             if (e.Button != MouseButtons.Left)
                 return;
             int top = ThumbTop;
+            int height = ThumbHeight;
             if (e.Y < ImageHeight(UpArrowImage))
                 ScrollTo(m_Value - SmallChange);
             else if (e.Y >= Height - ImageHeight(DownArrowImage))
