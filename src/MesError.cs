@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace DriverSetup
 {
     /// <summary>
-    /// Error page: draws the error code and one line for each message. OK only closes this page;
-    /// the caller decides what follows.
+    /// Error page: draws the error code and one line for each message. OK closes this page and
+    /// ends the program, as the finish page does.
     /// </summary>
     public partial class MesError : FormTemplate
     {
@@ -37,6 +37,7 @@ namespace DriverSetup
         {
             this.DialogResult = DialogResult.OK;
             this.Close();
+            Application.Exit();
         }
 
         private void MesError_Paint(object sender, PaintEventArgs e)

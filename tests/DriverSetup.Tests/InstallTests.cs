@@ -145,6 +145,7 @@ namespace DriverSetup.Tests
             Environment.SetEnvironmentVariable("PRINTER_INSTALL_ERROR", "7");
             ReadyInstallForm ready = new ReadyInstallForm();
             ready.m_stuSetInfo = Setup("说明文档;");
+            ready.Show();
             MesError error = null;
 
             using (Dialogs dialogs = new Dialogs().On<MesError>(e => { error = e; Press(Get<Control>(e, "Pic_OK")); }))
@@ -155,6 +156,9 @@ namespace DriverSetup.Tests
             Assert.Equal(7, Get<int>(error, "m_iErrCode"));
             Assert.Equal(new[] { Settings.Default.IDS_TipInstallError1, Settings.Default.IDS_TipInstallError2 }, Get<string[]>(error, "m_Mess"));
             Assert.Equal(new[] { "start\tSpooler" }, SpoolerLines());
+            // Its OK ends the program: the hidden licence page is closed too.
+            Assert.True(ready.IsDisposed);
+            Assert.Empty(Application.OpenForms);
         }
 
         [Fact]

@@ -21,11 +21,14 @@ namespace DriverSetup.Tests
         }
 
         [Fact]
-        public void StartPageWithBrokenXmlShowsTheErrorPageAndGoesOn()
+        public void StartPageWithBrokenXmlShowsTheErrorPageWhoseOkEndsTheProgram()
         {
             string cwd = Environment.CurrentDirectory;
             PrintInfoXml shipped = StartInstallForm.m_xml;
             MesError shown = null;
+            // A page already open is closed with the error page when the program ends.
+            FormTemplate open = new FormTemplate();
+            open.Show();
             try
             {
                 Environment.CurrentDirectory = Dir;
@@ -44,6 +47,10 @@ namespace DriverSetup.Tests
             Assert.Equal(1, Get<int>(shown, "m_iErrCode"));
             Assert.Equal(new[] { Settings.Default.IDS_TipSolve1 }, Get<string[]>(shown, "m_Mess"));
             Assert.Equal(DialogResult.OK, shown.DialogResult);
+            Assert.True(open.IsDisposed);
+            Assert.Empty(Application.OpenForms);
+            // The start page went on after the error page.
+            WaitFor(() => SpoolerLines().Contains("stop\tSpooler"));
         }
 
         [Fact]

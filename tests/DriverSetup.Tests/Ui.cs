@@ -22,8 +22,11 @@ namespace DriverSetup.Tests
 
         static WizardTest()
         {
-            Environment.SetEnvironmentVariable("PRINTER_SPOOLER", Path.GetTempFileName());
+            string spooler = Path.GetTempFileName();
+            Environment.SetEnvironmentVariable("PRINTER_SPOOLER", spooler);
             new StartInstallForm().Dispose();
+            // The service is stopped on a thread of its own: its line lands here, not in a test's file.
+            SpinWait.SpinUntil(() => File.ReadAllText(spooler) != "", 10000);
         }
 
         protected WizardTest()
