@@ -133,8 +133,8 @@ namespace DriverSetup
                         if (def1)
                         {
                             flag = true;
-                            // For example, port 1 gives "LPT:1".
-                            this.m_LinkPort = "LPT:" + port.ToString();
+                            // For example, port 1 gives "LPT1:".
+                            this.m_LinkPort = "LPT" + port.ToString() + ":";
                         }
                         NativeMethods.ClosePort_X64(ptr2);
                     }
@@ -144,7 +144,7 @@ namespace DriverSetup
                         if (def1)
                         {
                             flag = true;
-                            this.m_LinkPort = "LPT:" + port.ToString();
+                            this.m_LinkPort = "LPT" + port.ToString() + ":";
                         }
                         NativeMethods.ClosePort_X86(ptr2);
                     }

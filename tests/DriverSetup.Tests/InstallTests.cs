@@ -26,11 +26,17 @@ namespace DriverSetup.Tests
         public void DetectionFallsBackToLpt()
         {
             Environment.SetEnvironmentVariable("PRINTER_LPT", "P80;Other;TSPL");
+            Environment.SetEnvironmentVariable("PRINTER_PORTS", "USB001@LPT1:@COM1:@");
             PrintLinkForm form = new PrintLinkForm();
 
             Assert.Equal(DialogResult.OK, form.ShowDialog());
             Assert.Equal("P80", form.m_LinkModel.ToString());
-            Assert.Equal("LPT:1", form.m_LinkPort);
+            Assert.Equal("LPT1:", form.m_LinkPort);
+            // The choice page preselects the detected port under the system's name.
+            ShowPrintForm choice = new ShowPrintForm("P80", form.m_LinkPort);
+            choice.Show();
+            Assert.Equal("LPT1:", Get<ComboBox>(choice, "SKCB_Port").SelectedItem);
+            choice.Close();
         }
 
         [Fact]
