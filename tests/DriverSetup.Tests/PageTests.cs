@@ -149,12 +149,12 @@ namespace DriverSetup.Tests
             info.ConDriver = new StuConfigInfo[5];
             InstallPrint.g_iSys = (int)CurSystem.WINDOWS_7;
             info.ConDriver[1].Name = "钱箱驱动";
-            Func<string[]> finish = () =>
+            Func<DialogResult, string[]> finish = answer =>
             {
                 using (Dialogs dialogs = new Dialogs())
                 {
-                    // A restart offer, if one comes, is answered Cancel and its caption kept.
-                    dialogs.On<InstallFinish>(f => Press(Get<Control>(f, "LB_InstallFinish"))).Answer(DialogResult.Cancel);
+                    // A restart offer, if one comes, is given the answer and its caption kept.
+                    dialogs.On<InstallFinish>(f => Press(Get<Control>(f, "LB_InstallFinish"))).Answer(answer);
                     InstallFinish page = new InstallFinish(info);
                     page.ShowDialog();
                     Assert.True(page.IsDisposed);
@@ -162,11 +162,15 @@ namespace DriverSetup.Tests
                 }
             };
 
-            Assert.Empty(finish());
+            Assert.Empty(finish(DialogResult.OK));
             InstallPrint.g_iSys = (int)CurSystem.WINDOWS_OTHER;
-            Assert.Equal(new[] { Settings.Default.IDS_TIP }, finish());
+            Assert.Equal(new[] { Settings.Default.IDS_TIP }, finish(DialogResult.Cancel));
+            Assert.Empty(SpoolerLines());
+            Assert.Equal(new[] { Settings.Default.IDS_TIP }, finish(DialogResult.OK));
+            WaitFor(() => SpoolerLines().Length > 0);
+            Assert.Equal(new[] { "restart\t-r -f -t 3" }, SpoolerLines());
             info.ConDriver[1].Name = null;
-            Assert.Empty(finish());
+            Assert.Empty(finish(DialogResult.OK));
         }
     }
 }
