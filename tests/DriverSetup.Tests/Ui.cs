@@ -31,6 +31,9 @@ namespace DriverSetup.Tests
 
         protected WizardTest()
         {
+            // A quit that an earlier test's end of the program left in this thread's queue is
+            // taken here, not by this test's first window.
+            Application.DoEvents();
             Directory.CreateDirectory(Dir);
             Environment.SetEnvironmentVariable("PRINTER_SPOOLER", Spooler);
             foreach (string name in new[] { "PRINTER_USB", "PRINTER_LPT", "PRINTER_PORTS", "PRINTER_LINKED", "PRINTER_INSTALL_ERROR", "MSI_PRODUCTS" })
