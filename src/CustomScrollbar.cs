@@ -111,7 +111,8 @@ namespace DriverSetup
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            g.FillRectangle(new SolidBrush(ChannelColor), 0, 0, Width, Height);
+            using (Brush channel = new SolidBrush(ChannelColor))
+                g.FillRectangle(channel, 0, 0, Width, Height);
             int up = ImageHeight(UpArrowImage);
             int down = ImageHeight(DownArrowImage);
             int bottom = ImageHeight(ThumbBottomImage);

@@ -72,6 +72,7 @@ namespace DriverSetup
             Image i = DriverSetup.Properties.Resources.开始界面_标头;
             Rectangle rect = new Rectangle(0, 0, i.Width, i.Height);
             g.DrawImage(i, rect);
+            i.Dispose();
 
             // The pen is centred on each line, and the right and bottom lines lie on Width and
             // Height, so only about half of the 4px stroke shows on each edge.
@@ -80,6 +81,7 @@ namespace DriverSetup
             g.DrawLine(p, 0, 0, 0, this.Height);
             g.DrawLine(p, 0, this.Height, this.Width, this.Height);
             g.DrawLine(p, this.Width, 0, this.Width, this.Height);
+            p.Dispose();
 
         }
         private void Pic_Close_Click(object sender, EventArgs e)

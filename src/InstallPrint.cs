@@ -49,6 +49,8 @@ namespace DriverSetup
             Brush brush = new SolidBrush(base.ForeColor);
             Font font = new Font(Properties.Settings.Default.IDS_FontName, 18f, FontStyle.Bold);
             g.DrawString(Properties.Settings.Default.IDS_TipInstalling, font, brush, new Point(190, 300));
+            font.Dispose();
+            brush.Dispose();
         }
 
         private void InstallPrint_Shown(object sender, EventArgs e)

@@ -53,6 +53,9 @@ namespace DriverSetup
             {
                 g.DrawString(m_Mess[i], font2, brush, new Point(74, 190 + i * 30));
             }
+            font2.Dispose();
+            font.Dispose();
+            brush.Dispose();
         }
 
         #region Windows 窗体设计器生成的代码

@@ -40,7 +40,7 @@ namespace DriverSetup
                         isFind = true;
                         // The 3 passed here sizes ConDriver; if a Config element has more than 12
                         // recognised fields, i / 4 reaches 3 and the index throws, which the catch
-                        // below turns into a partial load.
+                        // below turns into a failed load.
                         StuPrintInfo info = new StuPrintInfo(3);
                         XmlNodeList childList = Root.ChildNodes;//获取该节点的所有子节点
                         foreach (XmlNode node in childList)
@@ -104,22 +104,21 @@ namespace DriverSetup
                             }
                         }
                         // Adding a model already in m_list throws, and so does a second entry with
-                        // an empty model; the catch then stops the whole load, so later models are
-                        // skipped while the earlier ones stay in m_list.
+                        // an empty model; the catch then stops the whole load and it fails, though
+                        // the earlier models stay in m_list.
                         m_list.Add(model, info);//找到对应节点所有子节点的信息把把它插入列表里，等待上位机调查
                     }
                 }
             }
             catch (Exception ex)
             {
-                // Any load or parse failure is only written to the console. The method still
-                // returns true if a matching element was found before the failure, so true does
-                // not mean every entry was loaded.
+                // Any load or parse failure is written to the console and the method returns
+                // false, even if a matching element was found before the failure.
                 System.Console.WriteLine(ex.Message);
+                isFind = false;
 
             }
-            // True when at least one PrintDrivers element was seen, whether or not its contents
-            // loaded.
+            // True when at least one PrintDrivers element was seen and every entry loaded.
             return isFind;
         }
         
@@ -180,8 +179,8 @@ namespace DriverSetup
                                         info.CmdPrint = u.InnerText;
                                     }
                                 }
-                                // A repeated CMD key throws and stops loading the rest of the
-                                // file.
+                                // A repeated CMD key throws, stops loading the rest of the file
+                                // and fails the load.
                                 m_listFile.Add(cmd, info);//找到对应节点所有子节点的信息把把它插入列表里，等待上位机调查
                             }
                         }
@@ -191,6 +190,7 @@ namespace DriverSetup
             catch (Exception ex)
             {
                 System.Console.WriteLine(ex.Message);
+                isFind = false;
 
             }
             return isFind;

@@ -32,8 +32,14 @@ namespace DriverSetup
         /// </summary>
         public void theout(object source, ElapsedEventArgs e)
         {
-            this.DialogResult = DialogResult.Cancel;
-            this.Close();
+            lock (this.m_t)
+            {
+                // A probe that succeeded while this callback was starting keeps its OK.
+                if (this.DialogResult == DialogResult.OK)
+                    return;
+                this.DialogResult = DialogResult.Cancel;
+                this.Close();
+            }
         }
 
         private void InstallTwoForm_Paint(object sender, PaintEventArgs e)
@@ -42,23 +48,28 @@ namespace DriverSetup
             Brush brush = new SolidBrush(base.ForeColor);
             Font font = new Font(Properties.Settings.Default.IDS_FontName, 18f, FontStyle.Bold);
             g.DrawString(Properties.Settings.Default.IDS_TipCheckIngPrinter, font, brush, new Point(190, 300));
+            font.Dispose();
+            brush.Dispose();
 
 
         }
 
         /// <summary>
-        /// A single probe decides. On the first failure the thread ends and the timer produces
-        /// Cancel.
+        /// A single probe decides: on success the form closes with OK and the thread ends; on
+        /// failure the thread ends and the timer produces Cancel.
         /// </summary>
         private void ThreadFuntion()
         {
-            while (GetModel())
+            if (GetModel())
             {
-                // The timer is stopped before setting OK so the timeout does not replace it with
-                // Cancel.
-                this.m_t.Enabled = false;
-                this.DialogResult = DialogResult.OK;
-                this.Close();
+                // Under the timeout's lock, the timer is stopped before setting OK so the timeout
+                // does not replace it with Cancel.
+                lock (this.m_t)
+                {
+                    this.m_t.Enabled = false;
+                    this.DialogResult = DialogResult.OK;
+                    this.Close();
+                }
                 Thread.Sleep(200);
             }
         }
@@ -93,7 +104,7 @@ namespace DriverSetup
                     {
                         flag = true;
                         // For example, port 1 gives "USB001".
-                        this.m_LinkPort = "USB00" + port.ToString();
+                        this.m_LinkPort = "USB" + port.ToString("000");
                     }
                     NativeMethods.ClosePort_X64(handle);
                 }
@@ -103,7 +114,7 @@ namespace DriverSetup
                     if (def)
                     {
                         flag = true;
-                        this.m_LinkPort = "USB00" + port.ToString();
+                        this.m_LinkPort = "USB" + port.ToString("000");
                     }
                     NativeMethods.ClosePort_X86(handle);
                 }

@@ -68,6 +68,10 @@ namespace DriverSetup
 			Image image = Resources.微信二维码;
 			Rectangle destRect = new Rectangle(407, 160, image.Width, image.Height);
 			graphics.DrawImage(image, destRect);
+			image.Dispose();
+			font2.Dispose();
+			font.Dispose();
+			brush.Dispose();
 			// Paint runs repeatedly, so the file is read only while the list is empty. Blank lines
 			// are skipped, which means a file with no text is read again on every paint.
 			if (listBox1.Items.Count == 0)
@@ -260,7 +264,8 @@ namespace DriverSetup
 		public void ShellUninstallExe()
 		{
 			// Plain concatenation, so IDS_UnExePath must begin with a path separator. The result
-			// depends on the working directory. Only Win32Exception is caught.
+			// depends on the working directory. Only Win32Exception is caught, and it is shown to
+			// the user.
 			string fileName = Environment.CurrentDirectory + Settings.Default.IDS_UnExePath;
 			new ProcessStartInfo();
 			try
@@ -269,7 +274,7 @@ namespace DriverSetup
 			}
 			catch (Win32Exception arg)
 			{
-				Console.WriteLine("系统找不到指定的文件。\r{0}", arg);
+				MessageBox.Show(string.Format("系统找不到指定的文件。\r{0}", arg.Message), Settings.Default.IDS_TIP);
 			}
 
 		}
@@ -290,12 +295,12 @@ namespace DriverSetup
 			{
 				MessageBoxButtons buttons = MessageBoxButtons.OKCancel;
 				DialogResult dialogResult = MessageBox.Show(Settings.Default.IDS_TipHavePrint + m_stuSetInfo.InstallName + Settings.Default.IDS_TipHavePrint1, Settings.Default.IDS_TIP, buttons);
-				// OK launches the uninstaller and quits; the install does not continue.
+				// OK launches the uninstaller; either answer quits, and the install does not continue.
 				if (dialogResult == DialogResult.OK)
 				{
 					ShellUninstallExe();
-					Application.Exit();
 				}
+				Application.Exit();
 
 			}
 			else

@@ -39,6 +39,7 @@ namespace DriverSetup
             // process that already ended.
             if (wait && !process.HasExited)
                 process.WaitForExit();
+            process.Dispose();
         }
 
         public static bool SetupDriver()

@@ -55,6 +55,9 @@ namespace DriverSetup
             Font font2 = new Font(Properties.Settings.Default.IDS_FontName, 12f, FontStyle.Regular);
             g.DrawString(Properties.Settings.Default.IDS_TipNoLink2, font2, brush, new Point(74, 190));
             g.DrawString(Properties.Settings.Default.IDS_TipNoLink3, font2, brush, new Point(74, 220));
+            font2.Dispose();
+            font.Dispose();
+            brush.Dispose();
         }
 
         #region Windows 窗体设计器生成的代码

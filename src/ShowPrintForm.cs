@@ -98,6 +98,10 @@ namespace DriverSetup
             Brush b = new SolidBrush(Color.LightGray);
             Pen p = new Pen(b, 1);
             g.DrawLine(p, new Point(this.Width / 2, 255), new Point(this.Width/2, 365));
+            p.Dispose();
+            b.Dispose();
+            font.Dispose();
+            brush.Dispose();
         }
 
         

@@ -93,6 +93,10 @@ namespace DriverSetup
 
             Font font4 = new Font(DriverSetup.Properties.Settings.Default.IDS_FontName, 10, FontStyle.Regular);
             g.DrawString(DriverSetup.Properties.Settings.Default.IDS_TipStartUI1, font4, b, new Point(43, 181));
+            font4.Dispose();
+            font3.Dispose();
+            font2.Dispose();
+            b.Dispose();
 
         }
 
@@ -107,13 +111,15 @@ namespace DriverSetup
         }
 
         /// <summary>
-        /// This form is hidden, not closed, and ShowDialog blocks here until the next page closes.
+        /// This form is hidden, not closed, and ShowDialog blocks here until the next page closes;
+        /// that page is then disposed.
         /// </summary>
         private void LB_InstallFinish_MouseDown(object sender, MouseEventArgs e)
         {
             this.Hide();
             ReadyInstallForm readyInstallForm = new ReadyInstallForm();
             readyInstallForm.ShowDialog();
+            readyInstallForm.Dispose();
         }
 
         private void GetEdition()

@@ -20,6 +20,8 @@ namespace DriverSetup.Tests
             Assert.Equal(DialogResult.OK, form.ShowDialog());
             Assert.Equal(new[] { "P58", "Maker", "ESC", "USB001" },
                 new[] { form.m_LinkModel.ToString(), form.m_LinkProdu.ToString(), form.m_LinkCmd.ToString(), form.m_LinkPort });
+            // The probe ends with the page, so nothing clears the values read here.
+            Assert.True(form.m_thread.Join(2000));
         }
 
         [Fact]
@@ -175,12 +177,15 @@ namespace DriverSetup.Tests
             new InstallPrint(ready.m_stuSetInfo).ShowDialog();
             int lines = SpoolerLines().Length;
 
-            using (Dialogs dialogs = new Dialogs().Answer(DialogResult.Cancel))
+            // From the licence page, which the install button hides.
+            using (Dialogs dialogs = new Dialogs().On<ReadyInstallForm>(f => { f.Hide(); f.StartInstall(); }).Answer(DialogResult.Cancel))
             {
-                ready.StartInstall();
+                ready.ShowDialog();
                 Assert.Equal(new[] { Settings.Default.IDS_TIP }, dialogs.Messages);
             }
             Assert.Equal(lines, SpoolerLines().Length);
+            // Cancel, too, ends the program rather than leave it running with no window.
+            Assert.True(ready.IsDisposed);
         }
     }
 }

@@ -13,6 +13,8 @@ namespace DriverSetup.Tests
         [Fact]
         public void StartPageShowsAppNameAndVersionAndStopsTheService()
         {
+            // As at the program's start, PrintInfo.xml is loaded into empty lists.
+            StartInstallForm.m_xml = new PrintInfoXml();
             StartInstallForm form = new StartInstallForm();
 
             Assert.Equal("打印机驱动安装程序", form.Text);
