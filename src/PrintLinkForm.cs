@@ -70,7 +70,6 @@ namespace DriverSetup
                     this.DialogResult = DialogResult.OK;
                     this.Close();
                 }
-                Thread.Sleep(200);
             }
         }
         /// <summary>
